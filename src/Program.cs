@@ -1,0 +1,11 @@
+using System.Windows;
+
+namespace TrainBill
+{
+    class Program
+    {
+        public void setVisibiliii()
+        {
+        }
+    }
+}
