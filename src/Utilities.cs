@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using Microsoft.Office.Interop.Word;
 using System.Net.Mail;
 
@@ -116,7 +117,7 @@ namespace TrainBill
                 double lResult = Convert.ToDouble(text);
                 // Accepts at most two decimals. For example, 12.34 / 0.01 = 1234 passes, while
                 // 12.345 gives 1234.5 and fails.
-                if (IsPositiveInt((lResult / 0.01).ToString()))
+                if (IsPositiveInt((lResult / 0.01).ToString("G15")))
                     return true;
                 else
                     return false;
@@ -158,5 +159,40 @@ namespace TrainBill
                 return false;
         }
         #endregion
+
+        /// <summary>
+        /// Schreibt das Ticket in ein Word-Dokument und speichert es als Ticket_&lt;TicketNr&gt;.pdf
+        /// im Ordner "Eigene Dokumente".
+        /// </summary>
+        public static void PrintTiketInPDF(FluentTest.TicketModel ticket)
+        {
+            string abfahrt;
+            switch (Wochentag(ticket.DatumAsString))
+            {
+                case "Samstag":
+                    abfahrt = ticket.Fahrt.AbfahrtZeitSamstag;
+                    break;
+                case "Sonntag":
+                    abfahrt = ticket.Fahrt.AbfahrtZeitSonnUndFeiertag;
+                    break;
+                default:
+                    abfahrt = ticket.Fahrt.AbfahrtZeitWochentag;
+                    break;
+            }
+
+            wordDocument = new Document();
+            wordDocument.Content.Text = "Ticket-Nr.: " + ticket.TicketNr + "\r"
+                + "Kunde: " + ticket.Kunde.Vorname + " " + ticket.Kunde.Name + "\r"
+                + ticket.Kunde.Strasse + " " + ticket.Kunde.HausNr + ", " + ticket.Kunde.Plz + " " + ticket.Kunde.Ort + "\r"
+                + "Von " + ticket.Fahrt.Strecke.Start + " nach " + ticket.Fahrt.Strecke.Ziel + "\r"
+                + "Datum: " + ticket.DatumAsString + " Abfahrt: " + abfahrt + "\r"
+                + "Zug: " + ticket.Fahrt.Zug.Bezeichnung + "\r"
+                + "Gleis Abfahrt: " + ticket.Fahrt.GleisAbfahrt + " Gleis Ankunft: " + ticket.Fahrt.GleisAnkunft + "\r"
+                + "Preis: " + ticket.Fahrt.Preis + "\r"
+                + "Sitzplätze 1. Klasse: " + ticket.AnzahlErsteKlasseSitzplaetze + " Sitzplätze 2. Klasse: " + ticket.AnzahlZweiteKlasseSitzplaetze + "\r"
+                + "Schlafplätze 1. Klasse: " + ticket.AnzahlErsteKlasseSchlafplaetze + " Schlafplätze 2. Klasse: " + ticket.AnzahlZweiteKlasseSchlafplaetze;
+            wordDocument.ExportAsFixedFormat(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "Ticket_" + ticket.TicketNr + ".pdf"), WdExportFormat.wdExportFormatPDF);
+            wordDocument.Close();
+        }
     }
 }

@@ -6,7 +6,6 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using TrainBill.Models;
 using TrainBill.ModelViews;
-using TrainBill.Shells;
 
 namespace TrainBill.Unterformulare
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using ExcelParser;
 using FluentTest;
 using TrainBill.ModelViews;
 using TrainBill.Models;

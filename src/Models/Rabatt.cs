@@ -1,0 +1,6 @@
+namespace TrainBill.Models
+{
+    public class Rabatt
+    {
+    }
+}
