@@ -122,9 +122,7 @@ namespace TrainBill.Unterformulare
                 double entf = 0.0;
                 TimeSpan dauer = TimeSpan.Parse("00:00");
 
-                // This converts the raw text, not the comma version that was checked above, so the
-                // result depends on the current culture's decimal separator.
-                entf = Convert.ToDouble(txtEditEntfernung.Text);
+                entf = Convert.ToDouble(txtEditEntfernung.Text.Replace('.', ','));
                 dauer = TimeSpan.Parse(txtEditDauer.Text);
 
                 // The route number comes from the read-only edit field, so the replacement keeps

@@ -45,7 +45,7 @@ namespace TrainBill.Unterformulare
             this.cboTicketCustomer.ItemsSource = KundenModelView.KundenList;
             this.cboTicketCustomer.SelectedItem = null;
             this.cboTicketTimeTable.ItemsSource = null;
-            this.cboTicketTimeTable.ItemsSource = TicketModelView.TicketList;
+            this.cboTicketTimeTable.ItemsSource = FahrplanModelView.FahrplanList;
             this.cboTicketTimeTable.SelectedItem = null;
             // The count fields are emptied and any red error marking on them is reset.
             this.txtSchlafplaetzeErsteKlasse.Text = string.Empty;

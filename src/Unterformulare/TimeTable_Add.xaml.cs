@@ -160,7 +160,7 @@ namespace TrainBill.Unterformulare
                                     &&   (x.Ziel.Equals(txtZiel.Text) || txtZiel.Text.Equals(String.Empty))
                                     &&   (x.Entfernung.ToString().Equals(txtEntfernung.Text.Replace('.',','))
                                     || txtEntfernung.Text.Equals(String.Empty))
-                                    &&   x.Dauer.ToString().Equals(TimeSpan.Parse(txtDauer.Text.Replace('.', ',')));
+                                    &&   x.Dauer.ToString().Equals(TimeSpan.Parse(txtDauer.Text.Replace('.', ',')).ToString());
                                 }
                                 );
                         } 
@@ -232,13 +232,13 @@ namespace TrainBill.Unterformulare
                         return (x.ZugNr == Utilities.TryToConvertToInt(txtZugnummer.Text)
                             || txtZugnummer.Text.Equals(String.Empty))
                             && (x.Bezeichnung.Equals(txtZugbezeichnung.Text) || txtZugbezeichnung.Text.Equals(String.Empty))
-                            && (x.AnzahlErsteKlasseSitze.Equals(txtAnzahlSitzeErsteKlasse.Text) 
+                            && (x.AnzahlErsteKlasseSitze.ToString().Equals(txtAnzahlSitzeErsteKlasse.Text) 
                             || txtAnzahlSitzeErsteKlasse.Text.Equals(String.Empty))
-                            && (x.AnzahlZweiteKlasseSitzplaetze.Equals(txtAnzahlSitzeZweiteKlasse.Text) 
+                            && (x.AnzahlZweiteKlasseSitzplaetze.ToString().Equals(txtAnzahlSitzeZweiteKlasse.Text) 
                             || txtAnzahlSitzeZweiteKlasse.Text.Equals(String.Empty))
-                            && (x.AnzahlErsteKlasseSchlafplaetze.Equals(txtAnzahlSchlafplaetzeErsteKlasse.Text) 
+                            && (x.AnzahlErsteKlasseSchlafplaetze.ToString().Equals(txtAnzahlSchlafplaetzeErsteKlasse.Text) 
                             || txtAnzahlSchlafplaetzeErsteKlasse.Text.Equals(String.Empty))
-                            && (x.AnzahlZweiteKlasseSchlafplaetze.Equals(txtAnzahlSchlafplaetzeZweiteKlasse.Text)
+                            && (x.AnzahlZweiteKlasseSchlafplaetze.ToString().Equals(txtAnzahlSchlafplaetzeZweiteKlasse.Text)
                             || txtAnzahlSchlafplaetzeZweiteKlasse.Text.Equals(String.Empty));
                         
                     }

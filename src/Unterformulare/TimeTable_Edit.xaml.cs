@@ -244,7 +244,7 @@ namespace TrainBill.Unterformulare
                                 (x.Start.Equals(txtStart.Text) | (txtStart.Text.Equals(string.Empty))) &
                                 (x.Ziel.Equals(txtZiel.Text) | (txtZiel.Text.Equals(string.Empty))) &
                                 (x.Entfernung.ToString().Equals(txtEntfernung.Text.Replace('.', ',')) | (txtEntfernung.Text.Equals(string.Empty))) &
-                                (x.Dauer.ToString().Equals(TimeSpan.Parse(txtDauer.Text.Replace('.', ',')))));
+                                (x.Dauer.ToString().Equals(TimeSpan.Parse(txtDauer.Text.Replace('.', ',')).ToString())));
                         }
                         else
                         {
@@ -326,10 +326,10 @@ namespace TrainBill.Unterformulare
                 foundList = ModelViews.ZugModelView.ZugList.FindAll(
                                     x => (x.ZugNr == Utilities.TryToConvertToInt(txtZugnummer.Text) | (txtZugnummer.Text.Equals(string.Empty))) &
                                     (x.Bezeichnung.Equals(txtZugbezeichnung.Text) | (txtZugbezeichnung.Text.Equals(string.Empty))) &
-                                    (x.AnzahlErsteKlasseSitze.Equals(txtAnzahlSitzeErsteKlasse.Text) | (txtAnzahlSitzeErsteKlasse.Text.Equals(string.Empty))) &
-                                    (x.AnzahlZweiteKlasseSitzplaetze.Equals(txtAnzahlSitzeZweiteKlasse.Text) | (txtAnzahlSitzeZweiteKlasse.Text.Equals(string.Empty))) &
-                                    (x.AnzahlErsteKlasseSchlafplaetze.Equals(txtAnzahlSchlafplaetzeErsteKlasse.Text) | (txtAnzahlSchlafplaetzeErsteKlasse.Text.Equals(string.Empty))) &
-                                    (x.AnzahlZweiteKlasseSchlafplaetze.Equals(txtAnzahlSchlafplaetzeZweiteKlasse.Text) | (txtAnzahlSchlafplaetzeZweiteKlasse.Text.Equals(string.Empty))));
+                                    (x.AnzahlErsteKlasseSitze.ToString().Equals(txtAnzahlSitzeErsteKlasse.Text) | (txtAnzahlSitzeErsteKlasse.Text.Equals(string.Empty))) &
+                                    (x.AnzahlZweiteKlasseSitzplaetze.ToString().Equals(txtAnzahlSitzeZweiteKlasse.Text) | (txtAnzahlSitzeZweiteKlasse.Text.Equals(string.Empty))) &
+                                    (x.AnzahlErsteKlasseSchlafplaetze.ToString().Equals(txtAnzahlSchlafplaetzeErsteKlasse.Text) | (txtAnzahlSchlafplaetzeErsteKlasse.Text.Equals(string.Empty))) &
+                                    (x.AnzahlZweiteKlasseSchlafplaetze.ToString().Equals(txtAnzahlSchlafplaetzeZweiteKlasse.Text) | (txtAnzahlSchlafplaetzeZweiteKlasse.Text.Equals(string.Empty))));
 
                 // A blank ZugModel is appended, the same as for routes. A ZugNr of 0 on it means
                 // no train filter in the timetable search.

@@ -166,7 +166,7 @@ namespace TrainBill.Unterformulare
                 editInputBox.Visibility = Visibility.Hidden;
                 Train_Table.UpdateDatagrid();
                 Ticket_Table.UpdateDatagrid();
-                Route_Table.UpdateDatagrid();
+                TimeTable_Table.UpdateDatagrid();
             }
 
         }
