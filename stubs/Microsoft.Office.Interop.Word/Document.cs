@@ -1,7 +1,6 @@
 // Stand-in for Microsoft Word's interop assembly (Word itself is not on these machines): a
 // document holds plain text, and exporting it as PDF writes that text to a real PDF through
 // PdfSharpCore.
-using System;
 using PdfSharpCore.Drawing;
 using PdfSharpCore.Pdf;
 
@@ -40,7 +39,7 @@ namespace Microsoft.Office.Interop.Word
                 {
                     XFont font = new XFont("Arial", 11);
                     double y = 50;
-                    foreach (string line in Content.Text.Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.None))
+                    foreach (string line in Content.Text.Split('\r'))
                     {
                         gfx.DrawString(line, font, XBrushes.Black, 50, y);
                         y += font.GetHeight() * 1.5;
