@@ -168,8 +168,8 @@ namespace TrainBill.Unterformulare
             // Resets the search fields and their colours before the selections, so the form
             // returns to its initial state.
             ClearCustomerInputMask();
-            cboTicketCustomer.SelectedItem = null;
-            cboTicketCustomer.SelectedItem = KundenModelView.KundenList;
+            cboTicketCustomer.ItemsSource = null;
+            cboTicketCustomer.ItemsSource = KundenModelView.KundenList;
             cboTicket.SelectedItem = null;
             txtTicketNr.Text = string.Empty;
         }

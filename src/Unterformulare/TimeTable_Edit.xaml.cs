@@ -38,6 +38,8 @@ namespace TrainBill.Unterformulare
                 // the trip number and not the model. The matching entry is then looked up again in
                 // the shared timetable list.
                 FahrplanModel fahrplan = ModelViews.FahrplanModelView.FahrplanList.FirstOrDefault(f => f.FahrtenNr == Convert.ToInt32(cboTimeTableEdit.SelectedValue));
+                // This refreshes the timetable grid on another screen through a static method.
+                Unterformulare.TimeTable_Table.UpdateDatagrid();
                 
                 // The edit combo is filled from the shared route list. When the trip's route
                 // number appears in that list, the full list is the source, so setting
@@ -80,8 +82,6 @@ namespace TrainBill.Unterformulare
                 txtEditGleisAbfahrt.Text = fahrplan.GleisAbfahrt;
                 txtEditGleisAnkunft.Text = fahrplan.GleisAnkunft;
                 txtEditPreis.Text = fahrplan.Preis;
-                // This refreshes the timetable grid on another screen through a static method.
-                Unterformulare.TimeTable_Table.UpdateDatagrid();
                 // The result list is dropped, so after editing the user has to run the search
                 // again before choosing another trip.
                 cboTimeTableEdit.ItemsSource = null;
@@ -551,6 +551,9 @@ namespace TrainBill.Unterformulare
                                         {
                                             if (Utilities.IsCurrency(txtEditPreis.Text.Replace(".", ",")))
                                             {
+                                                StreckenModel strecke = (StreckenModel)cboEditStrecke.SelectedItem;
+                                                ZugModel zug = (ZugModel)cboEditZug.SelectedItem;
+
                                                 // The whole list is scanned, and every entry with
                                                 // this trip number is replaced by a new
                                                 // FahrplanModel built from the form. The entry is
@@ -566,8 +569,8 @@ namespace TrainBill.Unterformulare
                                                         // under a euro culture.
                                                         ModelViews.FahrplanModelView.FahrplanList[i] = new FahrplanModel(
                                                                                                         Convert.ToInt32(txtEditFahrtennummer.Text),
-                                                                                                        (StreckenModel)cboEditStrecke.SelectedItem,
-                                                                                                        (ZugModel)cboEditZug.SelectedItem,
+                                                                                                        strecke,
+                                                                                                        zug,
                                                                                                         txtEditAbfahrtWochentag.Text,
                                                                                                         txtEditAbfahrtSamstag.Text,
                                                                                                         txtEditAbfahrtSonntag.Text,
@@ -590,8 +593,8 @@ namespace TrainBill.Unterformulare
                                                     {
                                                         ModelViews.TicketModelView.TicketList[i].Fahrt = new FahrplanModel(
                                                                                                         Convert.ToInt32(txtEditFahrtennummer.Text),
-                                                                                                        (StreckenModel)cboEditStrecke.SelectedItem,
-                                                                                                        (ZugModel)cboEditZug.SelectedItem,
+                                                                                                        strecke,
+                                                                                                        zug,
                                                                                                         txtEditAbfahrtWochentag.Text,
                                                                                                         txtEditAbfahrtSamstag.Text,
                                                                                                         txtEditAbfahrtSonntag.Text,
