@@ -833,12 +833,13 @@ namespace TrainBill
                     Ticket_Table.UpdateDatagrid();
                 }
                 // Runs whether or not data was loaded, so the combo boxes are bound to the current
-                // lists. An exception thrown before this line skips it.
+                // lists. After an exception the catch below binds them.
                 FillAllCBOs();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                
+                MessageBox.Show("Die Daten konnten nicht geladen werden!\n" + ex.Message, "Fehler", MessageBoxButton.OK, MessageBoxImage.Error);
+                FillAllCBOs();
             }
             
         }

@@ -418,7 +418,7 @@ namespace TrainBill.Unterformulare
             // If any check above failed, haltListTmp is still the empty list created at the start.
             // The box is therefore cleared instead of keeping results from an earlier search.
             this.cboTicketTimeTable.ItemsSource = null;
-            if (haltListTmp != null)
+            if (haltListTmp != null && haltListTmp.Count > 0)
             {
                 this.cboTicketTimeTable.ItemsSource = haltListTmp;
             }

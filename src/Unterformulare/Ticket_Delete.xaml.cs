@@ -170,7 +170,7 @@ namespace TrainBill.Unterformulare
             ClearCustomerInputMask();
             cboTicketCustomer.ItemsSource = null;
             cboTicketCustomer.ItemsSource = KundenModelView.KundenList;
-            cboTicket.SelectedItem = null;
+            cboTicket.ItemsSource = null;
             txtTicketNr.Text = string.Empty;
         }
 

@@ -50,7 +50,7 @@ namespace TrainBill.Unterformulare
                 {
                     streckenSearch.Add(fahrplan.Strecke);
 
-                    cboEditStrecke.ItemsSource = ModelViews.StreckenModelView.StreckenList.Except(streckenSearch);
+                    cboEditStrecke.ItemsSource = ModelViews.StreckenModelView.StreckenList.Union(streckenSearch);
                 }
                 else
                     cboEditStrecke.ItemsSource = ModelViews.StreckenModelView.StreckenList;
@@ -62,7 +62,7 @@ namespace TrainBill.Unterformulare
                 {
                     zugSearch.Add(fahrplan.Zug);
 
-                    cboEditZug.ItemsSource = ModelViews.ZugModelView.ZugList.Except(zugSearch);
+                    cboEditZug.ItemsSource = ModelViews.ZugModelView.ZugList.Union(zugSearch);
                 }
                 else
                   cboEditZug.ItemsSource = ModelViews.ZugModelView.ZugList;
@@ -113,6 +113,7 @@ namespace TrainBill.Unterformulare
         {
             cboZug.SelectedItem = null;
             cboStrecke.SelectedItem = null;
+            txtFahrplanNr.Text = string.Empty;
             txtAbfahrtSamstag.Text = string.Empty;
             txtAbfahrtSonnUndFeiertag.Text = string.Empty;
             txtAbfahrtWochentag.Text = string.Empty;
@@ -265,7 +266,7 @@ namespace TrainBill.Unterformulare
                         // drops the old items and their selection.
                         cboStrecke.ItemsSource = null;
 
-                        if (foundList != null)
+                        if (foundList.Count > 1)
                         {
                             cboStrecke.ItemsSource = foundList;
                             gbRouteSearch.Visibility = Visibility.Hidden;
@@ -337,7 +338,7 @@ namespace TrainBill.Unterformulare
 
                 cboZug.ItemsSource = null;
 
-                if (foundList != null)
+                if (foundList.Count > 1)
                 {
                     cboZug.ItemsSource = foundList;
                     gbSearchTrain.Visibility = Visibility.Hidden;

@@ -195,7 +195,7 @@ namespace TrainBill.Unterformulare
                         cboStrecke.ItemsSource = null;
 
                         // Liste mit den Strecken wird in der Combobox zugewiesen.
-                        if (resultList != null)
+                        if (resultList.Count > 1)
                         {
                             // The list ends with an empty model, so the combobox always offers a
                             // blank entry next to the hits.
@@ -219,7 +219,7 @@ namespace TrainBill.Unterformulare
                             ClearRouteInputMask();
 
                             #endregion
-                        } // if (resultList != null)
+                        } // if (resultList.Count > 1)
                         else
                         {
                             System.Windows.MessageBox.Show("Es wurde kein Eintrag gefunden!", "Hinweis", MessageBoxButton.OK, MessageBoxImage.Information);
@@ -314,7 +314,7 @@ namespace TrainBill.Unterformulare
                 cboZug.ItemsSource = null;
 
                 // Liste mit den Zügen wird in der Combobox zugewiesen.
-                if (resultList != null)
+                if (resultList.Count > 1)
                 {
                     // As with routes, the trailing empty ZugModel gives the combobox a blank
                     // entry. The train search then closes and its fields are reset.
@@ -339,7 +339,7 @@ namespace TrainBill.Unterformulare
                     ClearTrainInputMask();
 
                     #endregion
-                } // if (resultList != null)
+                } // if (resultList.Count > 1)
                 else
                 {
                     System.Windows.MessageBox.Show("Es wurde kein Eintrag gefunden!", "Hinweis", MessageBoxButton.OK, MessageBoxImage.Information);
@@ -597,6 +597,7 @@ namespace TrainBill.Unterformulare
 
             // Setting Text raises the matching TextChanged handler, which also resets the
             // background. The explicit reset below repeats this on purpose.
+            txtFahrplanNr.Text = string.Empty;
             txtAbfahrtSamstag.Text = string.Empty;
             txtAbfahrtSonnUndFeiertag.Text = string.Empty;
             txtAbfahrtWochentag.Text = string.Empty;
