@@ -221,18 +221,18 @@ namespace TrainBill
             {
                 // The click has already toggled the button. Clearing all buttons leaves none
                 // checked while the start page is shown.
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 stPannel1.Visibility = Visibility.Visible;
             }
             else
             {
-                setAllCollapsed();
+                setAllHidden();
                 // All toggles must be cleared before this view's button is checked; the reverse
                 // order would clear the button just set.
                 setAllButtonsUnchecked();
                 btnCustomerTable.IsChecked = true;
-                // The start page was already hidden by setAllCollapsed, so this assignment does
+                // The start page was already hidden by setAllHidden, so this assignment does
                 // not change the outcome.
                 stPannel1.Visibility = Visibility.Hidden;
                 stPannelCustomerTable.Visibility = Visibility.Visible;
@@ -243,13 +243,13 @@ namespace TrainBill
         {
             if (stPannelCustomerAdd.Visibility == System.Windows.Visibility.Visible)
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 stPannel1.Visibility = Visibility.Visible;
             }
             else
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 btnCustomerAdd.IsChecked = true;
                 stPannel1.Visibility = Visibility.Hidden;
@@ -263,13 +263,13 @@ namespace TrainBill
         {
             if (stPannelCustomerDelete.Visibility == System.Windows.Visibility.Visible)
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 stPannel1.Visibility = Visibility.Visible;
             }
             else
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 btnCustomerDelete.IsChecked = true;
                 stPannel1.Visibility = Visibility.Hidden;
@@ -281,13 +281,13 @@ namespace TrainBill
         {
             if (stPannelCustomerEdit.Visibility == System.Windows.Visibility.Visible)
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 stPannel1.Visibility = Visibility.Visible;
             }
             else
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 btnCustomerEdit.IsChecked = true;
                 stPannel1.Visibility = Visibility.Hidden;
@@ -299,13 +299,13 @@ namespace TrainBill
         {
             if (stPannelTrainAdd.Visibility == System.Windows.Visibility.Visible)
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 stPannel1.Visibility = Visibility.Visible;
             }
             else
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 btnTrainAdd.IsChecked = true;
                 stPannelTrainAdd.Visibility = Visibility.Visible;
@@ -316,13 +316,13 @@ namespace TrainBill
         {
             if (stPannelTrainDelete.Visibility == System.Windows.Visibility.Visible)
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 stPannel1.Visibility = Visibility.Visible;
             }
             else
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 btnTrainDelete.IsChecked = true;
                 stPannelTrainDelete.Visibility = Visibility.Visible;
@@ -333,13 +333,13 @@ namespace TrainBill
         {
             if (stPannelTrainEdit.Visibility == System.Windows.Visibility.Visible)
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 stPannel1.Visibility = Visibility.Visible;
             }
             else
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 btnTrainEdit.IsChecked = true;
                 stPannelTrainEdit.Visibility = Visibility.Visible;
@@ -350,13 +350,13 @@ namespace TrainBill
         {
             if (stPannelTrainTable.Visibility == System.Windows.Visibility.Visible)
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 stPannel1.Visibility = Visibility.Visible;
             }
             else
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 btnTrainList.IsChecked = true;
                 stPannelTrainTable.Visibility = Visibility.Visible;
@@ -367,13 +367,13 @@ namespace TrainBill
         {
             if (stPannelRouteAdd.Visibility == System.Windows.Visibility.Visible)
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 stPannel1.Visibility = Visibility.Visible;
             }
             else
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 btnRouteAdd.IsChecked = true;
                 stPannelRouteAdd.Visibility = Visibility.Visible;
@@ -384,13 +384,13 @@ namespace TrainBill
         {
             if (stPannelRouteDelete.Visibility == System.Windows.Visibility.Visible)
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 stPannel1.Visibility = Visibility.Visible;
             }
             else
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 btnRouteDelete.IsChecked = true;
                 stPannelRouteDelete.Visibility = Visibility.Visible;
@@ -401,13 +401,13 @@ namespace TrainBill
         {
             if (stPannelRouteEdit.Visibility == System.Windows.Visibility.Visible)
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 stPannel1.Visibility = Visibility.Visible;
             }
             else
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 btnRouteEdit.IsChecked = true;
                 stPannelRouteEdit.Visibility = Visibility.Visible;
@@ -418,13 +418,13 @@ namespace TrainBill
         {
             if (stPannelRouteTable.Visibility == System.Windows.Visibility.Visible)
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 stPannel1.Visibility = Visibility.Visible;
             }
             else
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 btnRouteList.IsChecked = true;
                 stPannelRouteTable.Visibility = Visibility.Visible;
@@ -435,13 +435,13 @@ namespace TrainBill
         {
             if (stPannelTimeTableAdd.Visibility == System.Windows.Visibility.Visible)
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 stPannel1.Visibility = Visibility.Visible;
             }
             else
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 btnTimeTableAdd.IsChecked = true;
                 stPannelTimeTableAdd.Visibility = Visibility.Visible;
@@ -452,13 +452,13 @@ namespace TrainBill
         {
             if (stPannelTimeTableEdit.Visibility == System.Windows.Visibility.Visible)
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 stPannel1.Visibility = Visibility.Visible;
             }
             else
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 btnTimeTableEdit.IsChecked = true;
                 stPannelTimeTableEdit.Visibility = Visibility.Visible;
@@ -469,13 +469,13 @@ namespace TrainBill
         {
             if (stPannelTimeTableDelete.Visibility == System.Windows.Visibility.Visible)
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 stPannel1.Visibility = Visibility.Visible;
             }
             else
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 btnTimeTableDelete.IsChecked = true;
                 stPannelTimeTableDelete.Visibility = Visibility.Visible;
@@ -486,13 +486,13 @@ namespace TrainBill
         {
             if (stPannelTimeTableTable.Visibility == System.Windows.Visibility.Visible)
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 stPannel1.Visibility = Visibility.Visible;
             }
             else
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 btnTimeTableList.IsChecked = true;
                 stPannelTimeTableTable.Visibility = Visibility.Visible;
@@ -503,13 +503,13 @@ namespace TrainBill
         {
             if (stPannelTicketAdd.Visibility == System.Windows.Visibility.Visible)
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 stPannel1.Visibility = Visibility.Visible;
             }
             else
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 btnTicketBook.IsChecked = true;
                 stPannelTicketAdd.Visibility = Visibility.Visible;
@@ -520,13 +520,13 @@ namespace TrainBill
         {
             if (stPannelTicketEdit.Visibility == System.Windows.Visibility.Visible)
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 stPannel1.Visibility = Visibility.Visible;
             }
             else
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 // The ribbon has no toggle for editing tickets, so no button is checked here.
                 stPannelTicketEdit.Visibility = Visibility.Visible;
@@ -537,13 +537,13 @@ namespace TrainBill
         {
             if (stPannelTicketDelete.Visibility == System.Windows.Visibility.Visible)
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 stPannel1.Visibility = Visibility.Visible;
             }
             else
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 btnTicketDel.IsChecked = true;
                 stPannelTicketDelete.Visibility = Visibility.Visible;
@@ -554,13 +554,13 @@ namespace TrainBill
         {
             if (stPannelTicketTable.Visibility == System.Windows.Visibility.Visible)
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 stPannel1.Visibility = Visibility.Visible;
             }
             else
             {
-                setAllCollapsed();
+                setAllHidden();
                 setAllButtonsUnchecked();
                 btnTicketList.IsChecked = true;
                 stPannelTicketTable.Visibility = Visibility.Visible;
@@ -572,7 +572,7 @@ namespace TrainBill
         /// XAML must be listed here, or it stays drawn over the view being opened. Hidden panels
         /// are not drawn and do not take input, but they keep their layout size.
         /// </summary>
-        private void setAllCollapsed()
+        private void setAllHidden()
         {
             // Show/Hide der Spalten
             stPannel1.Visibility = Visibility.Hidden;

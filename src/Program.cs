@@ -4,7 +4,7 @@ namespace TrainBill
 {
     class Program
     {
-        public void setVisibiliii()
+        public void setVisibility()
         {
         }
     }

@@ -26,14 +26,14 @@ namespace TrainBill.Unterformulare
             ClearInputMask();
             // Emptying a box that is already empty raises no TextChanged, so a red empty box needs
             // this explicit reset.
-            setAllTextBoxBackgroundWhite();
+            setAllTextBoxBackgroundAliceBlue();
         }
 
         /// <summary>
-        /// Despite the name, sets every box back to the AliceBlue default from the XAML, which
+        /// Sets every box back to the AliceBlue default from the XAML, which
         /// removes any red error highlight.
         /// </summary>
-        private void setAllTextBoxBackgroundWhite()
+        private void setAllTextBoxBackgroundAliceBlue()
         {
             txtVorname.Background = System.Windows.Media.Brushes.AliceBlue;
             txtName.Background = System.Windows.Media.Brushes.AliceBlue;
@@ -54,7 +54,7 @@ namespace TrainBill.Unterformulare
             bool isOk = true;
             // Clears the highlights left by the previous click, so only the field that fails now
             // shows red.
-            setAllTextBoxBackgroundWhite();
+            setAllTextBoxBackgroundAliceBlue();
             #region validation
 
             // Fields are checked in form order, and checking stops at the first failure. Each
