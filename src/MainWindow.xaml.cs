@@ -915,12 +915,6 @@ namespace TrainBill
            openFileDialog.ShowDialog();
            if (openFileDialog.FileName != "")
            {
-               List<KundeModel> kundenListe = KundenModelView.KundenList.ToList();
-               List<FahrplanModel> fahrplanListe = FahrplanModelView.FahrplanList.ToList();
-               List<ZugModel> zugListe = ZugModelView.ZugList.ToList();
-               List<StreckenModel> streckenListe = StreckenModelView.StreckenList.ToList();
-               List<FluentTest.TicketModel> ticketListe = TicketModelView.TicketList.ToList();
-
                Project prj = new Project();
                // A null result leaves all current data in place. The combo boxes are rebound in
                // either case.
